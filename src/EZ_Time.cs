@@ -1,0 +1,47 @@
+using System.Collections;
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Fetches a time string from a URL and parses it. Callers wait for isReady or noInternet.
+/// </summary>
+public static class EZ_Time
+{
+  public static float timeout = 5.0f;
+  public static DateTime myDateTime;
+  public static bool noInternet;
+  public static bool isReady;
+
+  public static IEnumerator GetServerTime(string url)
+  {
+    isReady = false;
+    WWW link = new WWW(url);
+
+    yield return link;
+
+    // Unscaled time, so the timeout still elapses while timeScale is zero.
+    float startTime = Time.unscaledTime;
+    noInternet = false;
+    while (link.error != null)
+    {
+      if (Time.unscaledTime - timeout > startTime)
+      {
+        noInternet = true;
+        break;
+      }
+			
+      yield return new WaitForEndOfFrame();
+    }
+
+    if (!noInternet)
+    {
+      string temp = link.text;
+      // Throws on text DateTime cannot parse, which leaves isReady false.
+      myDateTime = DateTime.Parse(temp);
+
+      isReady = true;
+    }
+		
+    yield return new WaitForEndOfFrame();
+  }
+}
