@@ -31,7 +31,7 @@ public class Counter : MonoBehaviour
       }
       // Needs an Animation component on this object. It turns red and starts the animation once 10
       // or fewer moves remain during play.
-      if ((LevelData.LimitAmount <= 10) && GamePlay.Instance.GameStatus == GameStatus.Start)
+      if ((LevelData.LimitAmount <= 10) && GamePlay.Instance.GameStatus == GameState.Running)
       {
         label.color = Color.red;
         
@@ -41,7 +41,7 @@ public class Counter : MonoBehaviour
         }
       }
       // Undoes the warning only while the animation is playing.
-      if ((LevelData.LimitAmount > 10) && GamePlay.Instance.GameStatus == GameStatus.Start && this.GetComponent<Animation>().isPlaying)
+      if ((LevelData.LimitAmount > 10) && GamePlay.Instance.GameStatus == GameState.Running && this.GetComponent<Animation>().isPlaying)
       {
         label.color = Color.white;
         this.GetComponent<Animation>().Stop();

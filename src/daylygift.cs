@@ -17,7 +17,7 @@ public class daylygift : MonoBehaviour
 	public GameObject btn_get;
 	float steptime;
 	float countdowntime;
-	readonly string url = "https://script.google.com/macros/s/YOUR_SCRIPT_ID/exec";
+	public string url = "https://script.google.com/macros/s/YOUR_SCRIPT_ID/exec";
 	int numbday ;
 	int minutes, seconds, hour;
 	int restarttime = 86400;

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class GamePlay : MonoBehaviour
+{
+    public static GamePlay Instance;
+
+    public GameState GameStatus;
+
+    void Awake()
+    {
+        Instance = this;
+    }
+}
