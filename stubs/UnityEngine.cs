@@ -84,12 +84,12 @@ namespace UnityEngine
             c.gameObject = this;
             if (c is Transform t)
             {
-                // A RectTransform takes the place of the plain Transform.
-                t.SetParent(transform.parent);
-                t.localPosition = transform.localPosition;
-                foreach (Transform child in transform) child.SetParent(t);
-                transform.SetParent(null);
-                components.Remove(transform);
+                // A RectTransform takes the place of the plain Transform, under its parent and over its children.
+                Transform old = transform;
+                (t.parentTransform, t.children, t.localPosition) = (old.parentTransform, old.children, old.localPosition);
+                if (old.parent != null) old.parent.children[old.parent.children.IndexOf(old)] = t;
+                foreach (Transform child in t.children) child.parentTransform = t;
+                components.Remove(old);
                 transform = t;
             }
             components.Add(c);
@@ -321,7 +321,7 @@ namespace UnityEngine
     {
         // Each frame advances time by this many seconds; physics steps once a frame.
         public const float step = 0.02f;
-        public static int frameCount { get; private set; }
+        internal static int frameCount;
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Invoke> invokes = new List<Invoke>();
         internal static readonly List<Object> doomed = new List<Object>();
