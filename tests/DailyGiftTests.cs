@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -10,17 +9,6 @@ public class DailyGiftTests
     static readonly string timeServer = TimeServer.Start();
     const string nothing = "http://127.0.0.1:9/";
 
-    // Runs frames until the condition holds, giving a fetch real time to answer.
-    static void RunUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 2000 && !done(); i++)
-        {
-            Engine.Frame();
-            Thread.Sleep(1);
-        }
-        Assert.True(done());
-    }
-
     static int Now => (int)(DateTime.Now - new DateTime(2000, 1, 1)).TotalSeconds;
 
     [Fact]
@@ -28,7 +16,7 @@ public class DailyGiftTests
     {
         Scene.New();
         Scene.Add<GamePlay>("runner").StartCoroutine(EZ_Time.GetServerTime(timeServer));
-        RunUntil(() => EZ_Time.isReady);
+        Scene.RunUntil(() => EZ_Time.isReady);
         Assert.False(EZ_Time.noInternet);
         Assert.InRange((DateTime.Now - EZ_Time.myDateTime).TotalSeconds, -1, 5);
     }
@@ -47,7 +35,7 @@ public class DailyGiftTests
         gift.progessbar = Scene.Add<Image>("progress").gameObject;
         gift.btn_get = Scene.Add<Selectable>("get").gameObject;
         popup.SetActive(true);
-        RunUntil(() => gift.Enable.activeSelf || gift.Disable.activeSelf);
+        Scene.RunUntil(() => gift.Enable.activeSelf || gift.Disable.activeSelf);
         Engine.Frame();
         return gift;
     }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -64,11 +63,7 @@ public class InviteTests
         invite.CreateOBJ(new Uri(text).AbsoluteUri, "Bob", "2");
         invite.gameObject.SetActive(true);
         Image[] avatars = invite.groupfriends.Cast<Transform>().Select(r => r.GetChild(0).GetComponent<Image>()).ToArray();
-        for (int i = 0; i < 500 && avatars[0].sprite == avatar; i++)
-        {
-            Thread.Sleep(2);
-            Engine.Frame();
-        }
+        Scene.RunUntil(() => avatars[0].sprite != avatar);
         Assert.Equal((32f, 16f), (avatars[0].sprite.rect.width, avatars[0].sprite.rect.height));
         Assert.Equal(32, avatars[0].sprite.texture.width);
         Assert.Same(avatar, avatars[1].sprite);

@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using InitScriptName;
 using UnityEngine;
 using Xunit;
@@ -49,5 +51,18 @@ static class Scene
         var go = new GameObject(name);
         go.transform.SetParent(parent);
         return go;
+    }
+
+    /// <summary>
+    /// Runs frames until the condition holds, giving a fetch real time to answer.
+    /// </summary>
+    public static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 2000 && !done(); i++)
+        {
+            Engine.Frame();
+            Thread.Sleep(1);
+        }
+        Assert.True(done());
     }
 }
