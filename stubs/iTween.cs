@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { easeInOutQuad, easeInOutBack, easeInBack, easeInOutExpo }
+    public enum EaseType { easeInOutQuad, easeInOutBack, easeInBack }
 
     Action<float> apply;
     float time, delay, elapsed;
