@@ -6,7 +6,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
 
 public static class TimeServer
 {
@@ -14,7 +14,8 @@ public static class TimeServer
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        Task.Run(() =>
+        // A thread of its own, so that waiting for requests holds no pool thread that fetches need.
+        new Thread(() =>
         {
             while (true)
             {
@@ -29,7 +30,7 @@ public static class TimeServer
                 }
                 catch (IOException) { }
             }
-        });
+        }) { IsBackground = true }.Start();
         return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
     }
 }

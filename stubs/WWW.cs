@@ -17,16 +17,16 @@ namespace UnityEngine
 
         public WWW(string url)
         {
-            Task.Run(() =>
+            Task.Run(async () =>
             {
                 try
                 {
                     var uri = new Uri(url);
-                    bytes = uri.IsFile ? File.ReadAllBytes(uri.LocalPath) : client.GetByteArrayAsync(uri).Result;
+                    bytes = uri.IsFile ? File.ReadAllBytes(uri.LocalPath) : await client.GetByteArrayAsync(uri);
                 }
                 catch (Exception e)
                 {
-                    error = (e.InnerException ?? e).Message;
+                    error = e.Message;
                 }
                 done = true;
             });
