@@ -86,6 +86,10 @@ public class DailyGiftTests
     public void WithoutTheTimeServerTheGiftShowsDisableAfterFiveSeconds()
     {
         Scene.New();
+        // EZ_Time counts its 5 s from the failed answer: a first fetch readies .NET's HTTP client, so that
+        // the gift's own fails at once.
+        var first = new WWW(nothing);
+        Scene.RunUntil(() => first.isDone);
         float start = Time.time;
         daylygift gift = Gift(nothing, 1, 0);
         Assert.True(EZ_Time.noInternet);
