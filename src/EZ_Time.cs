@@ -17,14 +17,13 @@ public static class EZ_Time
     isReady = false;
     WWW link = new WWW(url);
 
-    yield return link;
-
-    // Unscaled time, so the timeout still elapses while timeScale is zero.
+    // Unscaled time, so the timeout still elapses while timeScale is zero. It counts from the request,
+    // so a server that never answers gives noInternet too; a failed request gives it at once.
     float startTime = Time.unscaledTime;
     noInternet = false;
-    while (link.error != null)
+    while (link.error != null || !link.isDone)
     {
-      if (Time.unscaledTime - timeout > startTime)
+      if (link.error != null || Time.unscaledTime - timeout > startTime)
       {
         noInternet = true;
         break;

@@ -55,8 +55,8 @@ public class darkcloud : MonoBehaviour
 				stateOn = true;
 			}
 		}
-		// A new handler is added on every call and none is removed, so later "end_force" events
-		// run evenSkeleton once per earlier call.
+		// The handler is taken off before it is added, so each "end_force" event runs evenSkeleton once.
+		spineAnimationState.Event -= new Spine.AnimationState.TrackEntryEventDelegate (evenSkeleton);
 		spineAnimationState.Event += new Spine.AnimationState.TrackEntryEventDelegate (evenSkeleton);
 	}
 

@@ -14,10 +14,10 @@ public class liveheart : MonoBehaviour
 
 	void countheart ()
 	{
-		// Hearts above Lifes are not reset, and more lives than children would throw.
-		for (int i = 0; i < InitScriptName.InitScript.Lifes; i++) {
-			transform.GetChild (i).GetChild (1).gameObject.SetActive (false);
-			transform.GetChild (i).GetChild (0).gameObject.SetActive (true);
+		// Hearts above Lifes are put out, and lives beyond the children show no heart.
+		for (int i = 0; i < transform.childCount; i++) {
+			transform.GetChild (i).GetChild (1).gameObject.SetActive (i >= InitScriptName.InitScript.Lifes);
+			transform.GetChild (i).GetChild (0).gameObject.SetActive (i < InitScriptName.InitScript.Lifes);
 			
 		}
 	}

@@ -8,6 +8,7 @@ public class Shop : MonoBehaviour
 
 	[HideInInspector]
 	public bool Push;
+	int[] basePrice;
 
 	// Use this for initialization
 	void Start ()
@@ -24,14 +25,16 @@ public class Shop : MonoBehaviour
     void OnEnable()
     {
 
-        // On sale, each price rises by proportion percent, cut to int: 99 at 15 gives 113.
+        // On sale, each price rises by proportion percent, cut to int: 99 at 15 gives 113. The raise is
+        // taken from the prices as first set, so that opening the shop again raises nothing more.
         if (game_controller.current.sale == 1)
         {
+            if (basePrice == null) basePrice = (int[])GetComponent<PAY_Managaer>().price.Clone();
             // Group's first child is skipped; child i uses price[i-1].
             for (int i = 1; i < Group.childCount; i++)
             {
                 // แก้ไขจำนวนเงินที่จะขาย
-                GetComponent<PAY_Managaer>().price[i-1] = (int)(GetComponent<PAY_Managaer>().price[i - 1] * (1f + game_controller.current.proportion / 100f));
+                GetComponent<PAY_Managaer>().price[i-1] = (int)(basePrice[i - 1] * (1f + game_controller.current.proportion / 100f));
 
                 Group.GetChild(i).GetChild(2).gameObject.SetActive(false);
 

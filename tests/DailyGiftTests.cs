@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -83,15 +85,21 @@ public class DailyGiftTests
     }
 
     [Fact]
-    public void WithoutTheTimeServerTheGiftShowsDisableAfterFiveSeconds()
+    public void WithoutTheTimeServerTheGiftShowsDisableAtOnceOrAfterFiveSecondsOfSilence()
     {
         Scene.New();
-        // EZ_Time counts its 5 s from the failed answer: a first fetch readies .NET's HTTP client, so that
-        // the gift's own fails at once.
-        var first = new WWW(nothing);
-        Scene.RunUntil(() => first.isDone);
         float start = Time.time;
         daylygift gift = Gift(nothing, 1, 0);
+        Assert.True(EZ_Time.noInternet);
+        Assert.InRange(Time.time - start, 0, 4);
+        Assert.Equal((false, true), (gift.Enable.activeSelf, gift.Disable.activeSelf));
+
+        // A server that takes the request and never answers.
+        var silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        start = Time.time;
+        gift = Gift("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/", 1, 0);
+        silent.Stop();
         Assert.True(EZ_Time.noInternet);
         Assert.InRange(Time.time - start, 5, 6);
         Assert.Equal((false, true), (gift.Enable.activeSelf, gift.Disable.activeSelf));

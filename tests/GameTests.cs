@@ -121,8 +121,13 @@ public class GameTests
         }
         hearts.AddComponent<liveheart>();
         hearts.SetActive(true);
-        Assert.Equal(new[] { true, false, true, false, false, true },
-            hearts.transform.Cast<Transform>().SelectMany(h => new[] { h.GetChild(0).gameObject.activeSelf, h.GetChild(1).gameObject.activeSelf }));
+        bool[] Shown() => hearts.transform.Cast<Transform>().SelectMany(h => new[] { h.GetChild(0).gameObject.activeSelf, h.GetChild(1).gameObject.activeSelf }).ToArray();
+        Assert.Equal(new[] { true, false, true, false, false, true }, Shown());
+        // A life lost, the panel shown again puts the second heart out.
+        InitScript.Lifes = 1;
+        hearts.SetActive(false);
+        hearts.SetActive(true);
+        Assert.Equal(new[] { true, false, false, true, false, true }, Shown());
     }
 
     [Fact]

@@ -54,14 +54,14 @@ static class Scene
     }
 
     /// <summary>
-    /// Runs frames until the condition holds, giving a fetch real time to answer.
+    /// Runs frames until the condition holds, each after a frame's time, as a fetch answers in real time.
     /// </summary>
     public static void RunUntil(Func<bool> done)
     {
         for (int i = 0; i < 2000 && !done(); i++)
         {
             Engine.Frame();
-            Thread.Sleep(1);
+            Thread.Sleep((int)(Engine.step * 1000));
         }
         Assert.True(done());
     }

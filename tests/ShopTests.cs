@@ -51,6 +51,9 @@ public class ShopTests
             }
             shop.AddComponent<Shop>().Group = group;
             shop.SetActive(true);
+            // Opened again, the shop raises nothing more.
+            shop.SetActive(false);
+            shop.SetActive(true);
             Transform first = group.GetChild(1);
             Assert.Equal(sale == 1 ? new[] { 113, 57 } : new[] { 99, 50 }, shop.GetComponent<PAY_Managaer>().price);
             Assert.Equal((sale == 0, sale == 1), (first.GetChild(2).gameObject.activeSelf, first.GetChild(3).gameObject.activeSelf));
