@@ -34,9 +34,8 @@ public static class EZ_Time
 
     if (!noInternet)
     {
-      string temp = link.text;
       // Throws on text DateTime cannot parse, which leaves isReady false.
-      myDateTime = DateTime.Parse(temp);
+      myDateTime = DateTime.Parse(link.text);
 
       isReady = true;
     }

@@ -37,6 +37,6 @@ public class holoeffect : MonoBehaviour {
 		}
 		yield return new WaitForSeconds(1);
 		// The object is destroyed, not pooled, one second after fullholo runs.
-		Destroy(gameObject.transform.gameObject);
+		Destroy(gameObject);
 	}
 }

@@ -11,7 +11,7 @@ public class pool : MonoBehaviour
 	void Start ()
 	{
 		for (int i = 0; i < pooledAmount; i++) {
-			GameObject obj = (GameObject)Instantiate (PooledPrefab);
+			GameObject obj = Instantiate (PooledPrefab);
 			obj.transform.parent = transform;
 			obj.SetActive (false);
 		}
@@ -24,7 +24,7 @@ public class pool : MonoBehaviour
 			return transform.GetChild (0).gameObject;
 		}
 		// Objects made once the pool is empty are not parented to the pool.
-		GameObject obj = (GameObject)Instantiate (PooledPrefab);
+		GameObject obj = Instantiate (PooledPrefab);
 		return obj;
 	}
     public void removeObject(GameObject obj){
