@@ -43,13 +43,13 @@ public class SmootPlusLimit : MonoBehaviour {
     }
 
 
-    void changeLimitball(bool bo)
+    void changeLimitball(bool plus)
     {
         // Every "Box"-tagged object needs a Grid component.
         Boxs = GameObject.FindGameObjectsWithTag("Box");
         foreach (GameObject Box in Boxs)
         {
-            if (bo)
+            if (plus)
             {
                 Box.GetComponent<Grid>().PlusLimitBall();
             }

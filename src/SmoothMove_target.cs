@@ -19,14 +19,14 @@ public class SmoothMove_target : MonoBehaviour
     void Start()
     {
         
-        int a = 0;
+        int tries = 0;
         // Picks one of 34 free slots. After 31 tries the last pick is kept even if it is taken.
         do
         {
-            a++;
+            tries++;
 
             numb = Random.Range(0, 34);
-            if (a > 30)
+            if (tries > 30)
             {
                 break;
             }

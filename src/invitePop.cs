@@ -19,10 +19,10 @@ public class invitePop : MonoBehaviour
 		checkall (!checkalltoggle.isOn);
 	}
 
-	void checkall (bool b)
+	void checkall (bool isOn)
 	{
-		foreach (Transform a in groupfriends) {
-			a.GetChild(2).GetComponent<Toggle>().isOn =b;
+		foreach (Transform row in groupfriends) {
+			row.GetChild(2).GetComponent<Toggle>().isOn = isOn;
 		}
 	}
 
@@ -32,11 +32,11 @@ public class invitePop : MonoBehaviour
 		// The chosen id list is rebuilt from scratch, and the select-all toggle stays on only if
 		// every row is checked.
 		FacbookOBJ.GetComponent<FB_Controller> ().listIdchoose.Clear ();
-		foreach (Transform a in groupfriends) {
-			if (!a.GetChild(2).GetComponent<Toggle>().isOn) {
+		foreach (Transform row in groupfriends) {
+			if (!row.GetChild(2).GetComponent<Toggle>().isOn) {
 				check = false;
 			} else {
-				FacbookOBJ.GetComponent<FB_Controller> ().listIdchoose.Add (a.GetComponent<inviteobj> ().id);
+				FacbookOBJ.GetComponent<FB_Controller> ().listIdchoose.Add (row.GetComponent<inviteobj> ().id);
 			}
 		}
 		checkalltoggle.isOn = check;

@@ -26,11 +26,11 @@ public class inviteobj : MonoBehaviour
 
 	public IEnumerator getAVT ()
 	{
-		WWW a = new WWW (url);
-		yield return a;
+		WWW avatar = new WWW (url);
+		yield return avatar;
 		// If no texture came back, the row keeps its default avatar.
-		if (a.texture != null)
-			transform.GetChild (0).GetComponent<Image> ().sprite = Sprite.Create (a.texture, new Rect (0, 0, a.texture.width, a.texture.height), new Vector2 (0, 0));
+		if (avatar.texture != null)
+			transform.GetChild (0).GetComponent<Image> ().sprite = Sprite.Create (avatar.texture, new Rect (0, 0, avatar.texture.width, avatar.texture.height), new Vector2 (0, 0));
 
 	}
 }
